@@ -251,10 +251,10 @@ namespace DatasetReadWrite
 	            // confirmed.
 	            file_to_create = new FileInfo(saveFileDialogRecord.FileName);
 
-	            // The output format comes only from the save file's extension. Anything other than
-	            // ".s19" or ".bin", including ".mot", is written as INTEL_HEX.
+	            // The output format comes only from the save file's extension. ".s19" and ".mot"
+	            // are written as S-record, ".bin" as binary, anything else as INTEL_HEX.
 	            RecordFile.RecordType new_file_type = RecordFile.RecordType.INTEL_HEX;
-	            if (file_to_create.Extension.ToLower() == ".s19")
+	            if (file_to_create.Extension.ToLower() == ".s19" || file_to_create.Extension.ToLower() == ".mot")
 	            {
 	                new_file_type = RecordFile.RecordType.MOTOROLA_SREC;
 	            }

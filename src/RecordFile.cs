@@ -1,6 +1,7 @@
 using System.IO;
 using System.Text;
 using System.Linq;
+using DatasetReadWrite.Utils;
 
 namespace DatasetReadWrite
 {
@@ -118,6 +119,14 @@ namespace DatasetReadWrite
         }
 
         /// <summary>
+        /// Reads a file, as binary when its extension is .bin, else as text.
+        /// </summary>
+        public RecordFile(string path)
+            : this(new MemoryStream(File.ReadAllBytes(path)), Path.GetExtension(path).ToLower() == ".bin")
+        {
+        }
+
+        /// <summary>
         /// Only S-record or Intel HEX can be chosen here; false means Intel HEX.
         /// </summary>
         public RecordFile(int line_size, bool isS19)
@@ -151,6 +160,19 @@ namespace DatasetReadWrite
                     MemoryRecord = new BinaryRecord();
                     break;
             }
+        }
+        /// <summary>
+        /// Creates or replaces the file; a read-only file is made writable first only when
+        /// overwriteReadOnly is true.
+        /// </summary>
+        public void SaveRecord(string path, bool overwriteReadOnly)
+        {
+            FileInfo file = new FileInfo(path);
+            if (file.Exists && overwriteReadOnly && file.Attributes.IsAttributeSet(FileAttributes.ReadOnly))
+            {
+                file.Attributes &= ~FileAttributes.ReadOnly;
+            }
+            SaveRecord(File.Create(path));
         }
         /// <summary>
         /// Disposing the writer also closes the stream passed in, so the caller cannot reuse it
