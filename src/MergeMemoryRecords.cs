@@ -409,8 +409,11 @@ namespace DatasetReadWrite
 	        if (tb.Text != "")
 	        {
 	            // Writing Text raises TextChanged again. The second pass sees text that is already
-	            // upper case, so it does not loop.
+	            // upper case, so it does not loop. Writing Text also moves the caret to the start,
+	            // so it is put back for the next digit.
+	            int caret = tb.SelectionStart;
 	            tb.Text = tb.Text.ToUpper();
+	            tb.SelectionStart = caret;
 	            try
 	            {
 	                fillDataValue = Convert.ToByte(tb.Text, 16);
