@@ -22,6 +22,7 @@ namespace DatasetReadWrite.Tests
             Assert.Equal(RecordFile.RecordType.INTEL_HEX, merged.FileRecordType);
             Assert.Equal(new uint[] { 0x1000, 0x1001, 0x1002, 0x1003, 0x1004, 0x1005 }, merged.MemoryRecord.Data.Select(d => d.Address));
             Assert.Equal(new byte[] { 0x01, 0x02, 0xAA, 0xBB, 0xEE, 0xCC }, merged.MemoryRecord.Data.Select(d => d.Value));
+            Directory.Delete(dir, true);
         }
 
         [Fact]

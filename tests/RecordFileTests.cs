@@ -46,6 +46,7 @@ namespace DatasetReadWrite.Tests
             Assert.IsType<SRecord>(file.MemoryRecord);
             Assert.Equal(".s19", file.GetExtension());
             Assert.Equal(new[] { "S10500001020CA", "S9030000FC" }, Save(file));
+            File.Delete(path);
         }
 
         [Fact]
@@ -58,6 +59,7 @@ namespace DatasetReadWrite.Tests
 
             Assert.False(File.GetAttributes(path).HasFlag(FileAttributes.ReadOnly));
             Assert.StartsWith("S1061000010203E3", File.ReadAllText(path));
+            File.Delete(path);
         }
     }
 }
