@@ -205,9 +205,8 @@ namespace DatasetReadWrite
                         // uses the 2-byte S9, below 0xFFFFFF the 3-byte S8, else the 4-byte S7,
                         // matching the data line width chosen in SRecord.ToString.
                         SRecordTypeDef end_block_type = SRecordTypeDef.END_OF_BLOCK_4B;
-                        // Max throws on an empty list, while ToString on empty data returns a
-                        // message text instead.
-                        if (MemoryRecord.Data.Max().Address < 0x0000FFFF)
+                        // Empty data, where ToString returns a message text, ends with the S9.
+                        if (MemoryRecord.Data.Count == 0 || MemoryRecord.Data.Max().Address < 0x0000FFFF)
                             end_block_type = SRecordTypeDef.END_OF_BLOCK_2B;
                         else if (MemoryRecord.Data.Max().Address < 0x00FFFFFF)
                             end_block_type = SRecordTypeDef.END_OF_BLOCK_3B;
@@ -250,7 +249,7 @@ namespace DatasetReadWrite
                     if (isS19)
                     {
                         SRecordTypeDef end_block_type = SRecordTypeDef.END_OF_BLOCK_4B;
-                        if (MemoryRecord.Data.Max().Address < 0x0000FFFF)
+                        if (MemoryRecord.Data.Count == 0 || MemoryRecord.Data.Max().Address < 0x0000FFFF)
                             end_block_type = SRecordTypeDef.END_OF_BLOCK_2B;
                         else if (MemoryRecord.Data.Max().Address < 0x00FFFFFF)
                             end_block_type = SRecordTypeDef.END_OF_BLOCK_3B;

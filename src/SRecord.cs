@@ -16,7 +16,7 @@ namespace DatasetReadWrite
         public SRecord() { }
         public SRecord(StreamReader sr) 
         {
-            do
+            while (!sr.EndOfStream)
             {
                 // Lines that fail to parse or fail the checksum are skipped silently.
                 SRecordLine sl = new SRecordLine(sr.ReadLine());
@@ -46,14 +46,14 @@ namespace DatasetReadWrite
                         HaveSpecialLines = true;
                     }
                 }
-            } while (!sr.EndOfStream);
+            }
         }
 
         public override string ToString(int line_size)
         {
             // An empty image gives this text rather than records, and it ends up in the saved
-            // file.
-            if (Data.Count <= 0) return "No Data on Memory Record";
+            // file as a line of its own.
+            if (Data.Count <= 0) return "No Data on Memory Record" + Environment.NewLine;
             List<SRecordLine> slList = new List<SRecordLine>();
             int j = 0;
             SRecordLine sl = null;
@@ -94,12 +94,13 @@ namespace DatasetReadWrite
                 sl.Data.Add(hd.Value);
             }
 
-            // Header lines go first and count lines last, copied as read; counts are not
-            // recomputed after regrouping.
+            // Header lines go first and count lines last, their count set to the data lines
+            // written.
             if (HaveSpecialLines)
             {
                 foreach (SRecordLine counter in Lines.Where(l => l.RecordType == SRecordTypeDef.RECORD_COUNT || l.RecordType == SRecordTypeDef.RECORD_COUNT_3B))
                 {
+                    counter.Address = (uint)slList.Count(l => l.RecordType == type);
                     slList.Add(counter);
                 }
             }

@@ -35,6 +35,15 @@ namespace DatasetReadWrite.Tests
         }
 
         [Fact]
+        public void EmptyOrFullyTrimmedSRecordIsSavedWithAnEndLine()
+        {
+            Assert.Equal("S9030000FC", Save(Read("")).Last());
+            MemoryStream stream = new MemoryStream();
+            Read("S1061000010203E3\n").SaveRecord(stream, 0x2000);
+            Assert.Equal("S9030000FC", Encoding.ASCII.GetString(stream.ToArray()).Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Last());
+        }
+
+        [Fact]
         public void BinaryFileIsReadByPathAndConvertedToSRecord()
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".BIN");

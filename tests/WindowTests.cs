@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace DatasetReadWrite.Tests
@@ -11,6 +12,19 @@ namespace DatasetReadWrite.Tests
             {
                 Assert.NotNull(window.Icon);
                 Assert.Equal("Merge Memory Records", window.Text);
+            }
+        }
+
+        [Fact]
+        public void FillBoxKeepsTypedDigitsInOrder()
+        {
+            using (MergeMemoryRecords window = new MergeMemoryRecords(true))
+            {
+                TextBox box = (TextBox)window.Controls.Find("textBoxFillData", true)[0];
+                box.Text = "";
+                box.SelectedText = "a";
+                box.SelectedText = "5";
+                Assert.Equal("A5", box.Text);
             }
         }
     }
