@@ -90,7 +90,7 @@ namespace DatasetReadWrite
             {
                 // When a switch repeats, only its first occurrence counts; this holds for every
                 // switch.
-                outputPath = args.Where(i => i.StartsWith(@"\o:")).First().ToString();
+                outputPath = args.Where(i => i.StartsWith(@"\o:")).First();
                 outputPath = outputPath.Substring(@"\o:".Length);
             }
             else
@@ -100,7 +100,7 @@ namespace DatasetReadWrite
             if (args.Any(i => i.StartsWith(@"\rt:")))
             {
                 // An unknown type letter leaves the default S-record output unchanged.
-                switch (args.Where(i => i.StartsWith(@"\rt:")).First().ToString().Substring(@"\rt:".Length))
+                switch (args.Where(i => i.StartsWith(@"\rt:")).First().Substring(@"\rt:".Length))
                 {
                     case "s":
                         OutputType = RecordFile.RecordType.MOTOROLA_SREC;
@@ -117,14 +117,14 @@ namespace DatasetReadWrite
             {
                 // The value is read as hex, with or without a 0x prefix, e.g. "\sa:8000" gives
                 // 32768. Bad text or a value past 0xFFFFFFFF throws instead of returning false.
-                startAddress = Convert.ToUInt32(args.Where(i => i.StartsWith(@"\sa:")).First().ToString().Substring(@"\sa:".Length), 16);
+                startAddress = Convert.ToUInt32(args.Where(i => i.StartsWith(@"\sa:")).First().Substring(@"\sa:".Length), 16);
             }
 
             if (args.Any(i => i.StartsWith(@"\g:")))
             {
                 // Only the first character after "\g:" picks the mode, so "\g:fill" also counts as
                 // fill. An empty "\g:" throws here.
-                switch (args.Where(i => i.StartsWith(@"\g:")).First().ToString().Substring(@"\g:".Length, 1))
+                switch (args.Where(i => i.StartsWith(@"\g:")).First().Substring(@"\g:".Length, 1))
                 {
                     case "r":
                         RemoveGaps = true;
@@ -132,7 +132,7 @@ namespace DatasetReadWrite
                     case "f":
                         // The fill byte must follow "\g:f:" exactly, e.g. "\g:f:FF" gives 255.
                         // "\g:fx" matches the mode but not this prefix, so First() throws.
-                        FillGaps = Convert.ToByte(args.Where(i => i.StartsWith(@"\g:f:")).First().ToString().Substring(@"\g:f:".Length), 16);
+                        FillGaps = Convert.ToByte(args.Where(i => i.StartsWith(@"\g:f:")).First().Substring(@"\g:f:".Length), 16);
                         break;
                 }
             }

@@ -332,7 +332,7 @@ namespace DatasetReadWrite
 	                        // file.
 	                        foreach (SRecordLine s in specialLines.Where(l => l is SRecordLine))
 	                        {
-	                            (baseFile.MemoryRecord as SRecord).Lines.Add(s as SRecordLine);
+	                            (baseFile.MemoryRecord as SRecord).Lines.Add(s);
 	                            baseFile.MemoryRecord.HaveSpecialLines = true;
 	                        }
 	                    }
@@ -340,7 +340,7 @@ namespace DatasetReadWrite
 	                    {
 	                        foreach (HexRecordLine h in specialLines.Where(l => l is HexRecordLine))
 	                        {
-	                            (baseFile.MemoryRecord as HexRecord).Lines.Add(h as HexRecordLine);
+	                            (baseFile.MemoryRecord as HexRecord).Lines.Add(h);
 	                            baseFile.MemoryRecord.HaveSpecialLines = true;
 	                        }
 	                    }                        

@@ -28,9 +28,7 @@ namespace DatasetReadWrite
                     {
                         for (uint i = 0; i < sl.Data.Count; i++)
                         {
-                            uint _addr = sl.Address + i;
-                            byte _data = sl.Data[(int)i];
-                            Data.Add(new HexData(_addr,_data) );
+                            Data.Add(new HexData(sl.Address + i, sl.Data[(int)i]));
                         }
                         Lines.Add(sl);
                     }

@@ -90,9 +90,8 @@ namespace DatasetReadWrite
         {
             String l = @"S" + Enum.Format(typeof(SRecordTypeDef), RecordType, "d");
             l += ByteCount.ToString("X2");
-            byte x = (byte)(AddressSize * 2);
             // Address is padded to twice the address size in hex digits, e.g. X4 for S1.
-            l += Address.ToString(@"X" + x.ToString());
+            l += Address.ToString(@"X" + AddressSize * 2);
             foreach (byte b in Data) { l += b.ToString("X2"); }
             l += CalcChecksum.ToString("X2");
             return l;
